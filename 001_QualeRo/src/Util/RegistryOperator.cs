@@ -1,0 +1,19 @@
+using Microsoft.Win32;
+
+namespace QualeRo.Util
+{
+    public class RegistryOperator
+    {
+
+        /// <summary>
+        /// True when HKCR\CLSID has a subkey named by the given class id.
+        /// </summary>
+        public static bool ClasseRegistrada(string ClsID) {
+            
+            RegistryKey basereg = Registry.ClassesRoot.OpenSubKey("CLSID");
+            RegistryKey subreg = basereg.OpenSubKey(ClsID);
+            
+            return (subreg != null);
+        }
+    }
+}
