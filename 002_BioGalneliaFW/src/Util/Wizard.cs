@@ -23,7 +23,7 @@ namespace BioGalneliaFW.Util
             try
             {
                 _conn.Open();
-                Boolean _result = _tblEquip.temDalvovia();
+                Boolean _result = _tblEquip.temBiometrus();
                 return _result;
             }
             catch (Exception)
@@ -49,7 +49,7 @@ namespace BioGalneliaFW.Util
             {
                 _conn.Open();
 
-                Boolean _result = _tblEquip.temDalvovia();
+                Boolean _result = _tblEquip.temBiometrus();
                 int _qtdModelos = _tblEquip.contarModelos();
                 // Fixed id used only when the table has no models at all.
                 int _id = 101;
@@ -57,9 +57,8 @@ namespace BioGalneliaFW.Util
                 //insere só se ainda não houver modelos ou se o modelo próprio não existir
                 if (_qtdModelos <= 0 || !_result)
                 {
-                    // With existing models the id comes from getMaxId, whatever that method
-                    // returns for the next insert.
-                    if (_qtdModelos > 0) _id = _tblEquip.getMaxId();
+                    // With existing models the id is the next one after the highest.
+                    if (_qtdModelos > 0) _id = _tblEquip.getMaxId() + 1;
                     _tblEquip.inserir(_id);
                 }
                 
@@ -113,7 +112,7 @@ namespace BioGalneliaFW.Util
         public static void chamaConfig(String codSec, String callbackApp)
         {
             //pega o path atual da aplicação
-            String _path = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"));
+            String _path = Path.GetDirectoryName(Application.ExecutablePath);
             try
             {
                 //ativa o config passando o código
