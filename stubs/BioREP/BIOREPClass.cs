@@ -1,0 +1,111 @@
+// Stand-in for the REP time clock and its COM component (BioREP.BIOREPClass): it keeps in memory
+// what it receives, writes one line a call to the console, and reads a finger on StartEnroll.
+using System;
+using System.Collections.Generic;
+using System.Threading;
+
+namespace BioREP
+{
+    public class BIOREPClass
+    {
+        private bool _conectado;
+        private Dictionary<int, string> _usuarios = new Dictionary<int, string>();
+        private Dictionary<string, string> _digitais = new Dictionary<string, string>();
+        private List<_IBIOREPEvents_SinkHelper> _sinks = new List<_IBIOREPEvents_SinkHelper>();
+        private int _proximoCookie = 1;
+        private Random _sorteio = new Random();
+
+        /// <summary>
+        /// As a COM connection point: each handler gets a sink of its own, with a cookie.
+        /// </summary>
+        public event _IBIOREPEvents_OnEnrollFingerEventHandler OnEnrollFinger
+        {
+            add
+            {
+                _IBIOREPEvents_SinkHelper _sink = new _IBIOREPEvents_SinkHelper();
+                _sink.m_OnEnrollFingerDelegate = value;
+                _sink.m_dwCookie = _proximoCookie++;
+                _sinks.Add(_sink);
+            }
+            remove
+            {
+                _sinks.RemoveAll(s => s.m_OnEnrollFingerDelegate == value);
+            }
+        }
+
+        private bool registra(string chamada, bool resultado)
+        {
+            Console.WriteLine("REP: " + chamada + " -> " + (resultado ? "ok" : "recusado"));
+            return resultado;
+        }
+
+        public bool Connect(string ip, int port, int key)
+        {
+            _conectado = true;
+            return registra("Connect " + ip + ":" + port, true);
+        }
+
+        public void Disconnect()
+        {
+            _conectado = false;
+            registra("Disconnect", true);
+        }
+
+        public bool SetEmployer(bool cpf, string document, string name, string place)
+        {
+            return registra("SetEmployer " + (cpf ? "CPF " : "CNPJ ") + document + " " + name + " " + place, _conectado);
+        }
+
+        public bool SetUser(int enrollNumber, string name, string pis, string password, int card, int privilege)
+        {
+            if (_conectado) _usuarios[enrollNumber] = name;
+            return registra("SetUser " + enrollNumber + " " + name + " PIS " + pis, _conectado);
+        }
+
+        public bool SetUserTemplate(int enrollNumber, int finger, string template)
+        {
+            bool _ok = _conectado && _usuarios.ContainsKey(enrollNumber);
+            if (_ok) _digitais[enrollNumber + "/" + finger] = template;
+            return registra("SetUserTemplate " + enrollNumber + " dedo " + finger, _ok);
+        }
+
+        public string GetUserTemplate(int enrollNumber, int finger)
+        {
+            string _template;
+            _digitais.TryGetValue(enrollNumber + "/" + finger, out _template);
+            registra("GetUserTemplate " + enrollNumber + " dedo " + finger, _conectado && _template != null);
+            return _conectado ? _template : null;
+        }
+
+        public bool DeleteUserTemplates(int enrollNumber)
+        {
+            if (_conectado)
+                foreach (string _chave in new List<string>(_digitais.Keys))
+                    if (_chave.StartsWith(enrollNumber + "/")) _digitais.Remove(_chave);
+            return registra("DeleteUserTemplates " + enrollNumber, _conectado);
+        }
+
+        /// <summary>
+        /// The finger laid on the clock: a template of its own, then OnEnrollFinger, on the
+        /// caller's window thread where there is one.
+        /// </summary>
+        public bool StartEnroll(int enrollNumber, int finger)
+        {
+            if (!registra("StartEnroll " + enrollNumber + " dedo " + finger, _conectado)) return false;
+            byte[] _leitura = new byte[48];
+            _sorteio.NextBytes(_leitura);
+            string _template = Convert.ToBase64String(_leitura);
+            _digitais[enrollNumber + "/" + finger] = _template;
+            SendOrPostCallback _evento = delegate
+            {
+                foreach (_IBIOREPEvents_SinkHelper _sink in _sinks.ToArray())
+                    _sink.OnEnrollFinger(enrollNumber, finger, 0, _template.Length);
+            };
+            if (SynchronizationContext.Current != null)
+                SynchronizationContext.Current.Post(_evento, null);
+            else
+                _evento(null);
+            return true;
+        }
+    }
+}
