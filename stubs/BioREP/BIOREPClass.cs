@@ -9,8 +9,8 @@ namespace BioREP
     public class BIOREPClass
     {
         private bool _conectado;
-        private Dictionary<int, string> _usuarios = new Dictionary<int, string>();
-        private Dictionary<string, string> _digitais = new Dictionary<string, string>();
+        private HashSet<int> _usuarios = new HashSet<int>();
+        private Dictionary<int, Dictionary<int, string>> _digitais = new Dictionary<int, Dictionary<int, string>>();
         private List<_IBIOREPEvents_SinkHelper> _sinks = new List<_IBIOREPEvents_SinkHelper>();
         private int _proximoCookie = 1;
         private Random _sorteio = new Random();
@@ -31,6 +31,15 @@ namespace BioREP
             {
                 _sinks.RemoveAll(s => s.m_OnEnrollFingerDelegate == value);
             }
+        }
+
+        /// <summary>
+        /// The templates the clock keeps for one user, by finger.
+        /// </summary>
+        private Dictionary<int, string> digitais(int enrollNumber)
+        {
+            if (!_digitais.ContainsKey(enrollNumber)) _digitais[enrollNumber] = new Dictionary<int, string>();
+            return _digitais[enrollNumber];
         }
 
         private bool registra(string chamada, bool resultado)
@@ -58,30 +67,28 @@ namespace BioREP
 
         public bool SetUser(int enrollNumber, string name, string pis, string password, int card, int privilege)
         {
-            if (_conectado) _usuarios[enrollNumber] = name;
+            if (_conectado) _usuarios.Add(enrollNumber);
             return registra("SetUser " + enrollNumber + " " + name + " PIS " + pis, _conectado);
         }
 
         public bool SetUserTemplate(int enrollNumber, int finger, string template)
         {
-            bool _ok = _conectado && _usuarios.ContainsKey(enrollNumber);
-            if (_ok) _digitais[enrollNumber + "/" + finger] = template;
+            bool _ok = _conectado && _usuarios.Contains(enrollNumber);
+            if (_ok) digitais(enrollNumber)[finger] = template;
             return registra("SetUserTemplate " + enrollNumber + " dedo " + finger, _ok);
         }
 
         public string GetUserTemplate(int enrollNumber, int finger)
         {
             string _template;
-            _digitais.TryGetValue(enrollNumber + "/" + finger, out _template);
+            digitais(enrollNumber).TryGetValue(finger, out _template);
             registra("GetUserTemplate " + enrollNumber + " dedo " + finger, _conectado && _template != null);
             return _conectado ? _template : null;
         }
 
         public bool DeleteUserTemplates(int enrollNumber)
         {
-            if (_conectado)
-                foreach (string _chave in new List<string>(_digitais.Keys))
-                    if (_chave.StartsWith(enrollNumber + "/")) _digitais.Remove(_chave);
+            if (_conectado) _digitais.Remove(enrollNumber);
             return registra("DeleteUserTemplates " + enrollNumber, _conectado);
         }
 
@@ -95,7 +102,7 @@ namespace BioREP
             byte[] _leitura = new byte[48];
             _sorteio.NextBytes(_leitura);
             string _template = Convert.ToBase64String(_leitura);
-            _digitais[enrollNumber + "/" + finger] = _template;
+            digitais(enrollNumber)[finger] = _template;
             SendOrPostCallback _evento = delegate
             {
                 foreach (_IBIOREPEvents_SinkHelper _sink in _sinks.ToArray())
