@@ -75,6 +75,7 @@ namespace BioSec.Tests
         public void ClasseRegistrada_respondeSeOClsidExiste()
         {
             string _clsid = "{" + Guid.NewGuid().ToString().ToUpper() + "}";
+            Registry.ClassesRoot.CreateSubKey("CLSID").Close();
             Assert.False(RegistryOperator.ClasseRegistrada(_clsid));
             Registry.ClassesRoot.CreateSubKey("CLSID\\" + _clsid).Close();
             try
