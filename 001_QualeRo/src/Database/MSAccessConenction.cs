@@ -60,8 +60,8 @@ namespace QualeRo.Database
 
 
         /// <summary>
-        /// Builds a new empty database file at the given path through ADOX; it does not use or open
-        /// this instance's connection.
+        /// Builds a new empty database file at the given path through ADOX and closes the catalog's
+        /// connection; it does not use or open this instance's connection.
         /// </summary>
         public void Create(string path)
         {
@@ -71,6 +71,8 @@ namespace QualeRo.Database
 
             ADOX.CatalogClass cat = new ADOX.CatalogClass();
             cat.Create(connectionString);                  
+            // Create leaves the catalog's connection open, which keeps the new file locked.
+            ((dynamic)cat.ActiveConnection).Close();
         }
 
         /// <summary>

@@ -10,10 +10,9 @@ namespace QualeRo.Util
         /// </summary>
         public static bool ClasseRegistrada(string ClsID) {
             
-            RegistryKey basereg = Registry.ClassesRoot.OpenSubKey("CLSID");
-            RegistryKey subreg = basereg.OpenSubKey(ClsID);
-            
-            return (subreg != null);
+            using (RegistryKey basereg = Registry.ClassesRoot.OpenSubKey("CLSID"))
+            using (RegistryKey subreg = basereg.OpenSubKey(ClsID))
+                return (subreg != null);
         }
     }
 }

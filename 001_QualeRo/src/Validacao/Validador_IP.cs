@@ -25,7 +25,8 @@ namespace QualeRo.Validacao
 
             
             IPAddress address;
-            if (IPAddress.TryParse(valor, out address))
+            // TryParse also takes "1" or "10.0.1" as IPv4; only four dotted parts are a full address.
+            if (IPAddress.TryParse(valor, out address) && valor.Split('.').Length == 4)
             {
                 switch (address.AddressFamily)
                 {
