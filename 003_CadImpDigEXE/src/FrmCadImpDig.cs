@@ -95,7 +95,9 @@ namespace CadImpDig_EXE
 
         private void Terminal_AoReceberImagem(AxZKFPEngX sender, Image img)
         {
+            Image _anterior = picDigital.Image;
             picDigital.Image = img;
+            if (_anterior != null) _anterior.Dispose();
         }
 
         private void Terminal_AoReceberInformacaoDedo(AxZKFPEngX sender, bool valido)

@@ -170,6 +170,7 @@ namespace CadImpDig_EXE{
 			// The device context must be released before the image is used again, because GDI+
 			// calls on this Graphics fail while the handle is held.
 			edisplay.ReleaseHdc();
+			edisplay.Dispose();
 
 			if (AoReceberImagem != null) {
 				AoReceberImagem((AxZKFPEngX)sender, imagem);
