@@ -90,7 +90,7 @@ namespace Envio_EXE
             // Application.Run.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new Form1(args));
+            Application.Run(new FrmEnvio(args));
         }
     }
 }

@@ -1,6 +1,6 @@
 namespace Envio_EXE
 {
-    partial class Form1
+    partial class FrmEnvio
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -51,7 +51,7 @@ namespace Envio_EXE
             this.txtResultado.Size = new System.Drawing.Size(460, 150);
             this.txtResultado.TabIndex = 2;
             // 
-            // Form1
+            // FrmEnvio
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -61,7 +61,7 @@ namespace Envio_EXE
             this.Controls.Add(this.lblEquipamento);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
-            this.Name = "Form1";
+            this.Name = "FrmEnvio";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Envio Biometrus";
             this.ResumeLayout(false);

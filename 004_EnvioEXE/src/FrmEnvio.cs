@@ -13,11 +13,11 @@ namespace Envio_EXE
     /// Sends the company and the employees with their fingerprints to the clock args[0], and shows
     /// the result of each load.
     /// </summary>
-    public partial class Form1 : Form
+    public partial class FrmEnvio : Form
     {
         private String _codSec;
 
-        public Form1(string[] args)
+        public FrmEnvio(string[] args)
         {
             InitializeComponent();
             _codSec = args[0];
