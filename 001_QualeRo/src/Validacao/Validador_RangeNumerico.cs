@@ -20,10 +20,9 @@ namespace QualeRo.Validacao {
             // Only the exact empty string gets this treatment; "  " falls through to parsing and
             // fails.
             if (valor.Equals(string.Empty)) return _ignoraVazio;
-            int temp;
-            // TryParse rejects values outside the int range, so the Parse below cannot overflow.
-            if (!int.TryParse(valor, out temp)) return false; 
-            int valorNum = int.Parse(valor);
+            int valorNum;
+            // TryParse rejects values outside the int range.
+            if (!int.TryParse(valor, out valorNum)) return false; 
             // Both bounds are inclusive: with min 1 and max 10, "1" and "10" pass and "11" fails.
             return (_min <= valorNum && valorNum <= _max);            
         }

@@ -23,8 +23,7 @@ namespace BioGalneliaFW.Util
             try
             {
                 _conn.Open();
-                Boolean _result = _tblEquip.temBiometrus();
-                return _result;
+                return _tblEquip.temBiometrus();
             }
             catch (Exception)
             {

@@ -33,9 +33,7 @@ namespace BioGalneliaFW.Validacao
         {
             int _num = 0;
             // Non-numeric or int-overflowing text is rejected before the database is opened.
-            Boolean _result = int.TryParse(valor, out _num);
-
-            if (!_result) return false;
+            if (!int.TryParse(valor, out _num)) return false;
 
             DBConnection _conn = new DBConnection();
             // Open goes through DBConnection, so the first validation can create the local

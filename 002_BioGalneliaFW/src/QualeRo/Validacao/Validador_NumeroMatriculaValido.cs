@@ -27,9 +27,7 @@ namespace QualeRo.Validacao
             
             long _num;
             // Parsed as long so values above int range fail the range check instead of the parse.
-            Boolean _result = long.TryParse(valor, out _num);
-            
-            if (!_result) return _result;
+            if (!long.TryParse(valor, out _num)) return false;
 
             return (_num >= 1 && _num <= 999999999);
         }
