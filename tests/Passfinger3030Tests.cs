@@ -24,7 +24,7 @@ namespace BioSec.Tests
                 Thread.Sleep(10);
             }
             Assert.Equal(Passfinger3030.StatusTerminal.DISPONIVEL, _terminal.getStatus());
-            Assert.Equal(Passfinger3030.ResultadoCadastro.SUCESSO, _terminal.getResuladoUltimoCadastro());
+            Assert.Equal(Passfinger3030.ResultadoCadastro.SUCESSO, _terminal.getResultadoUltimoCadastro());
             Assert.False(string.IsNullOrEmpty(_terminal.getLastTemplate()));
 
             _terminal.iniciarCadastro();

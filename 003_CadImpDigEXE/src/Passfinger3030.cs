@@ -120,7 +120,7 @@ namespace CadImpDig_EXE{
 			return _sensor.SensorCount;
 		}
 		
-		public ResultadoCadastro getResuladoUltimoCadastro() {
+		public ResultadoCadastro getResultadoUltimoCadastro() {
 			return _resultadoUltimoCadastro;
 		}
 		

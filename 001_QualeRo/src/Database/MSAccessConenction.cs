@@ -19,10 +19,10 @@ namespace QualeRo.Database
         public MSAccessConenction(string path)
         {
             // Engine Type=5 selects the Jet 4.0 file format; the path is pasted in as is.
-            string coonectionString = "Provider=Microsoft.Jet.OLEDB.4.0;" +
+            string connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;" +
                                        "Data Source=" + path + ";" +
                                        "Jet OLEDB:Engine Type=5";
-            this.conn = new OleDbConnection(coonectionString);
+            this.conn = new OleDbConnection(connectionString);
         }
 
 
